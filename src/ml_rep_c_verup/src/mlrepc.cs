@@ -470,8 +470,8 @@ namespace mlrepc
 			Module[] modules = Assembly.GetExecutingAssembly().GetModules(false);
 			Module module = modules[0];
 			string appPath = module.FullyQualifiedName;
-			Regex P_Regex = new Regex(@"\\mlrepc.exe$", RegexOptions.IgnoreCase);
-			appPath = P_Regex.Replace(appPath, @"\\mlrep.exe");
+			Regex P_Regex = new Regex(@"([\\/])mlrepc.exe$", RegexOptions.IgnoreCase);
+			appPath = P_Regex.Replace(appPath, "$1mlrep.exe");
 			
 			Process process = new Process();
 			
