@@ -17,11 +17,6 @@ namespace mlrep
 		{
 			string env_lang = Environment.GetEnvironmentVariable("MLREP_LANG");
 			Module1.modeJP = env_lang != null ? env_lang.ToUpper() == "JA" : CultureInfo.CurrentUICulture.Name.StartsWith("ja");
-			if (cmdArgs.Length != 1 || cmdArgs[0].ToUpper() != "/CUIMODE")
-			{
-				Console.WriteLine("mlrep: " + Module1.MJP("この代替版は /CUIMODE だけを実行します。", "This stand-in runs /CUIMODE only."));
-				return 1;
-			}
 			
 			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(Module1.rKeyName);
 			string strFolderName = (string)registryKey.GetValue("FolderName");
@@ -79,18 +74,11 @@ namespace mlrep
 					{
 						if (string.IsNullOrEmpty(pair.strBefore))
 							continue;
-						if (Convert.ToBoolean(registryKey.GetValue("CheckBox_RegExp")))
-						{
-							Regex regex = new Regex(pair.strBefore, options);
-							count += regex.Matches(text).Count;
-							text = regex.Replace(text, pair.strAfter);
-						}
-						else
-						{
-							for (int pos = text.IndexOf(pair.strBefore, StringComparison.Ordinal); pos != -1; pos = text.IndexOf(pair.strBefore, pos + pair.strBefore.Length, StringComparison.Ordinal))
-								count++;
-							text = text.Replace(pair.strBefore, pair.strAfter);
-						}
+						// 正規表現でなければ、置換前後文字列をそのまま（大小文字を区別して）扱う
+						bool chkRegExp = Convert.ToBoolean(registryKey.GetValue("CheckBox_RegExp"));
+						Regex regex = chkRegExp ? new Regex(pair.strBefore, options) : new Regex(Regex.Escape(pair.strBefore));
+						count += regex.Matches(text).Count;
+						text = regex.Replace(text, chkRegExp ? pair.strAfter : pair.strAfter.Replace("$", "$$"));
 					}
 					if (count == 0)
 						continue;
