@@ -78,7 +78,7 @@ namespace mlrepc
 			if (cmdArgs.Length == 0 || (cmdArgs.Length > 0 && (cmdArgs[0] == "/?" || cmdArgs[0] == "-?")) )
 			{
 				ent = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
-                string cAssemblyTitle = " version " + ent.FileMajorPart.ToString() + "." + ent.FileMinorPart.ToString() + ent.FileBuildPart.ToString();
+                string cAssemblyTitle = " version " + ent.FileMajorPart.ToString() + "." + ent.FileMinorPart.ToString() + "." + ent.FileBuildPart.ToString();
                 string cCopyright = ent.LegalCopyright;
                 if (modeJP)
                 {
@@ -241,7 +241,15 @@ namespace mlrepc
 						if (charEncode == null)
 						{
 							//キャラクタセットを指定した場合。
-							charEncode = Encoding.GetEncoding(Conversions.ToInteger(cmdArgs[i].Substring(3)));
+							try
+							{
+								charEncode = Encoding.GetEncoding(Conversions.ToInteger(cmdArgs[i].Substring(3)));
+							}
+							catch(Exception)
+							{
+								Console.WriteLine("mlrepc: " + MJP("不正な文字コード指定","Wrong character code") + " - " + cmdArgs[i]);
+								return 1;
+							}
 						}
 
 					}
