@@ -39,40 +39,6 @@ namespace Microsoft.VisualBasic.CompilerServices
 			return int.Parse(Value);
 		}
 	}
-
-	public sealed class Operators
-	{
-		private Operators()
-		{
-		}
-
-		// VB の文字列比較：Nothing は "" と同じ、TextCompare なら英大小文字を区別しない
-		public static int CompareString(string Left, string Right, bool TextCompare)
-		{
-			int result = TextCompare ? string.Compare(Left ?? "", Right ?? "", StringComparison.CurrentCultureIgnoreCase) : string.CompareOrdinal(Left ?? "", Right ?? "");
-			return Math.Sign(result);
-		}
-	}
-
-	public sealed class ProjectData
-	{
-		[ThreadStatic]
-		private static Exception m_projectError;
-
-		private ProjectData()
-		{
-		}
-
-		public static void SetProjectError(Exception ex)
-		{
-			m_projectError = ex;
-		}
-
-		public static void ClearProjectError()
-		{
-			m_projectError = null;
-		}
-	}
 }
 
 namespace Microsoft.VisualBasic.Devices

@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -293,7 +292,7 @@ namespace mlrepc
 					else
 					{
 						Console.WriteLine("mlrepc: " + MJP("不正なオプション","Parameter error") + " - " + cmdArgs[i]);
-						if (Operators.CompareString(cmdArgs[i], "", false) == 0 && modeJP)
+						if (cmdArgs[i] == "" && modeJP)
 						{
 						    Console.WriteLine("mlrepc: オプション指定の中にスペースや、 < や > などの文字を使用したい場合は、引数をダブルコーテーション(\")で囲って下さい。");
 						}
@@ -315,19 +314,15 @@ namespace mlrepc
 				{
 					strBeforeText = My.MyProject.Computer.FileSystem.ReadAllText(strBeforeFile, charEncode);
 				}
-				catch(FileNotFoundException ex)
+				catch(FileNotFoundException)
 				{
-					ProjectData.SetProjectError(ex);
 					Console.WriteLine("mlrepc: " + MJP("置換前文字列記述ファイルが見つかりません","Cannot open the file") + " - " + strBeforeFile);
-					ProjectData.ClearProjectError();
 					return 1;
 				}
 				catch(Exception ex2)
 				{
-					ProjectData.SetProjectError(ex2);
 					Console.WriteLine("mlrepc: " + MJP("置換前文字列記述ファイルを開けません","Cannot open the file") + " - " + strBeforeFile);
 					Console.WriteLine(ex2.ToString());
-					ProjectData.ClearProjectError();
 					return 1;
 				}
 			}
@@ -337,19 +332,15 @@ namespace mlrepc
 				{
 					strAfterText = My.MyProject.Computer.FileSystem.ReadAllText(strAfterFile, charEncode);
 				}
-				catch(FileNotFoundException ex)
+				catch(FileNotFoundException)
 				{
-					ProjectData.SetProjectError(ex);
 					Console.WriteLine("mlrepc: " + MJP("置換後文字列記述ファイルが見つかりません","Cannot open the file") + " - " + strAfterFile);
-					ProjectData.ClearProjectError();
 					return 1;
 				}
 				catch(Exception ex2)
 				{
-					ProjectData.SetProjectError(ex2);
 					Console.WriteLine("mlrepc: " + MJP("置換後文字列記述ファイルを開けません","Cannot open the file") + " - " + strAfterFile);
 					Console.WriteLine(ex2.ToString());
-					ProjectData.ClearProjectError();
 					return 1;
 				}
 			}
@@ -370,14 +361,13 @@ namespace mlrepc
 					XmlNodeReader xmlNodeReader = new XmlNodeReader(xmlDocument.DocumentElement);
 					try
 					{
-						object objectValue2 = RuntimeHelpers.GetObjectValue(US2.Deserialize(xmlNodeReader));
-						arraychangeFiles2 = (List<PairString>)objectValue2;
+						arraychangeFiles2 = (List<PairString>)US2.Deserialize(xmlNodeReader);
 					}
 					finally
 					{
 						if (xmlNodeReader != null)
 						{
-							((IDisposable)xmlNodeReader).Dispose();
+							xmlNodeReader.Dispose();
 						}
 					}
 					if (strBeforeText == null && strAfterText == null)
@@ -388,19 +378,15 @@ namespace mlrepc
 					}
 					
 				}
-				catch(FileNotFoundException ex)
+				catch(FileNotFoundException)
 				{
-					ProjectData.SetProjectError(ex);
 					Console.WriteLine("mlrepc: " + MJP("「さらに指定」のXMLファイルが見つかりません","Cannot open the more xml file") + " - " + strReplacesFile);
-					ProjectData.ClearProjectError();
 					return 1;
 				}
 				catch(Exception ex2)
 				{
-					ProjectData.SetProjectError(ex2);
 					Console.WriteLine("mlrepc: " + MJP("「さらに指定」のXMLファイルを正しく読み込めません","Cannot open the more xml file") + " - " + strReplacesFile);
 					Console.WriteLine(ex2.ToString());
-					ProjectData.ClearProjectError();
 					return 1;
 				}
 			}
@@ -423,8 +409,7 @@ namespace mlrepc
 					registryKey_trw.SetValue("CheckBox_SubFolder", chkSubFolder);
 					registryKey_trw.SetValue("CheckBox_MultiCSVDir", 0);
 					registryKey_trw.SetValue("CheckBox_MultiCSV", 0);
-					var backupFlag = Interaction.IIf(chkBak || chkBakFolder, 1, 0);
-					registryKey_trw.SetValue("CheckBox_Backup", RuntimeHelpers.GetObjectValue(backupFlag));
+					registryKey_trw.SetValue("CheckBox_Backup", Interaction.IIf(chkBak || chkBakFolder, 1, 0));
 					registryKey_trw.SetValue("CheckBox_RegExp", chkRegExp);
 					registryKey_trw.SetValue("Check_ICase", chkICase);
 					registryKey_trw.SetValue("Check_Single", chkSingle);
@@ -434,8 +419,7 @@ namespace mlrepc
 					registryKey_trw.SetValue("Check_AutoDetect", chkAutoDetect);
 					registryKey_trw.SetValue("TextBox_Before", strBeforeText);
 					registryKey_trw.SetValue("TextBox_After", strAfterText);
-					var bakSelValue = Interaction.IIf(chkBak, 0, 1);
-					registryKey_trw.SetValue("Radio_BakSel", RuntimeHelpers.GetObjectValue(bakSelValue));
+					registryKey_trw.SetValue("Radio_BakSel", Interaction.IIf(chkBak, 0, 1));
 					registryKey_trw.SetValue("TextBox_BakFolder", strBackFolder);
 					registryKey_trw.SetValue("CheckBox_SelectFiles", 0);
 					registryKey_trw.SetValue("CheckBox_IgnoreErr", 0);
@@ -466,10 +450,8 @@ namespace mlrepc
 			}
 			catch(Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				Console.WriteLine("mlrepc: " + MJP("レジストリキーを開けません - ","Cannot open the registry key - ") + rKeyName);
 				Console.WriteLine(ex.ToString());
-				ProjectData.ClearProjectError();
 				return 1;
 			}
 			
