@@ -403,49 +403,47 @@ namespace mlrepc
 				RegistryKey registryKey = Registry.CurrentUser.CreateSubKey(rKeyName);
 				if (registryKey != null)
 				{
-					var registryKey_trw = registryKey;
-					registryKey_trw.SetValue("FolderName", strFolderName);
-					registryKey_trw.SetValue("FileName", strFileName);
-					registryKey_trw.SetValue("CheckBox_SubFolder", chkSubFolder);
-					registryKey_trw.SetValue("CheckBox_MultiCSVDir", 0);
-					registryKey_trw.SetValue("CheckBox_MultiCSV", 0);
-					registryKey_trw.SetValue("CheckBox_Backup", Interaction.IIf(chkBak || chkBakFolder, 1, 0));
-					registryKey_trw.SetValue("CheckBox_RegExp", chkRegExp);
-					registryKey_trw.SetValue("Check_ICase", chkICase);
-					registryKey_trw.SetValue("Check_Single", chkSingle);
-					registryKey_trw.SetValue("Check_Multiline", chkMulti);
-					registryKey_trw.SetValue("ComboBox_Encodings_Index", cmbEncode);
-					registryKey_trw.SetValue("Other_Encoding_CP", otherEncodeCP);
-					registryKey_trw.SetValue("Check_AutoDetect", chkAutoDetect);
-					registryKey_trw.SetValue("TextBox_Before", strBeforeText);
-					registryKey_trw.SetValue("TextBox_After", strAfterText);
-					registryKey_trw.SetValue("Radio_BakSel", Interaction.IIf(chkBak, 0, 1));
-					registryKey_trw.SetValue("TextBox_BakFolder", strBackFolder);
-					registryKey_trw.SetValue("CheckBox_SelectFiles", 0);
-					registryKey_trw.SetValue("CheckBox_IgnoreErr", 0);
-					registryKey_trw.SetValue("chkNoChangeTimeStamp", chkForceTimestamp);
+					registryKey.SetValue("FolderName", strFolderName);
+					registryKey.SetValue("FileName", strFileName);
+					registryKey.SetValue("CheckBox_SubFolder", chkSubFolder);
+					registryKey.SetValue("CheckBox_MultiCSVDir", 0);
+					registryKey.SetValue("CheckBox_MultiCSV", 0);
+					registryKey.SetValue("CheckBox_Backup", Interaction.IIf(chkBak || chkBakFolder, 1, 0));
+					registryKey.SetValue("CheckBox_RegExp", chkRegExp);
+					registryKey.SetValue("Check_ICase", chkICase);
+					registryKey.SetValue("Check_Single", chkSingle);
+					registryKey.SetValue("Check_Multiline", chkMulti);
+					registryKey.SetValue("ComboBox_Encodings_Index", cmbEncode);
+					registryKey.SetValue("Other_Encoding_CP", otherEncodeCP);
+					registryKey.SetValue("Check_AutoDetect", chkAutoDetect);
+					registryKey.SetValue("TextBox_Before", strBeforeText);
+					registryKey.SetValue("TextBox_After", strAfterText);
+					registryKey.SetValue("Radio_BakSel", Interaction.IIf(chkBak, 0, 1));
+					registryKey.SetValue("TextBox_BakFolder", strBackFolder);
+					registryKey.SetValue("CheckBox_SelectFiles", 0);
+					registryKey.SetValue("CheckBox_IgnoreErr", 0);
+					registryKey.SetValue("chkNoChangeTimeStamp", chkForceTimestamp);
 					if (arraychangeFiles2 != null)
 					{
 						for (int i = 0 ; i <= 999 ; i++)
 						{
 							string moreBeforeKey = "more" + i.ToString("D3") + "Before";
-							registryKey_trw.DeleteValue(moreBeforeKey, false);
+							registryKey.DeleteValue(moreBeforeKey, false);
 							string moreAfterKey = "more" + i.ToString("D3") + "After";
-							registryKey_trw.DeleteValue(moreAfterKey, false);
+							registryKey.DeleteValue(moreAfterKey, false);
 							if (arraychangeFiles2.Count > i)
 							{
-								registryKey_trw.SetValue(moreBeforeKey, arraychangeFiles2[i].strBefore);
-								registryKey_trw.SetValue(moreAfterKey, arraychangeFiles2[i].strAfter);
+								registryKey.SetValue(moreBeforeKey, arraychangeFiles2[i].strBefore);
+								registryKey.SetValue(moreAfterKey, arraychangeFiles2[i].strAfter);
 							}
 						}
-						registryKey_trw.SetValue("chkMore", 1);
+						registryKey.SetValue("chkMore", 1);
 					}
 					else
 					{
-						registryKey_trw.SetValue("chkMore", 0);
+						registryKey.SetValue("chkMore", 0);
 					}
-					registryKey_trw.Close();
-					registryKey_trw = null;
+					registryKey.Close();
 				}
 			}
 			catch(Exception ex)
