@@ -352,7 +352,7 @@ namespace mlrepc
 			    //新バージョンの「さらに指定」ファイルをコマンドラインで指定
 			    try
 				{
-					XmlSerializer US2 = new XmlSerializer(typeof(List<PairString>));
+					XmlSerializer xmlSerializer = new XmlSerializer(typeof(List<PairString>));
 					XmlDocument xmlDocument = new XmlDocument();
 					xmlDocument.PreserveWhitespace = true;
 					xmlDocument.XmlResolver = null;
@@ -361,7 +361,7 @@ namespace mlrepc
 					XmlNodeReader xmlNodeReader = new XmlNodeReader(xmlDocument.DocumentElement);
 					try
 					{
-						arraychangeFiles2 = (List<PairString>)US2.Deserialize(xmlNodeReader);
+						arraychangeFiles2 = (List<PairString>)xmlSerializer.Deserialize(xmlNodeReader);
 					}
 					finally
 					{
